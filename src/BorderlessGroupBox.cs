@@ -1,0 +1,21 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace NEWRTL
+{
+    public class BorderlessGroupBox : GroupBox
+    {
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Size tSize = TextRenderer.MeasureText(Text, Font);
+            Rectangle borderRect = new Rectangle(6, 0, (int)tSize.Width + 2, (int)tSize.Height);
+
+            using (Brush backColorBrush = new SolidBrush(BackColor))
+            {
+                e.Graphics.FillRectangle(backColorBrush, ClientRectangle);
+            }
+
+            TextRenderer.DrawText(e.Graphics, Text, Font, borderRect, ForeColor);
+        }
+    }
+}
