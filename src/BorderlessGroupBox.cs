@@ -8,7 +8,7 @@ namespace NEWRTL
         protected override void OnPaint(PaintEventArgs e)
         {
             Size tSize = TextRenderer.MeasureText(Text, Font);
-            Rectangle borderRect = new Rectangle(6, 0, (int)tSize.Width + 2, (int)tSize.Height);
+            Rectangle borderRect = new Rectangle(6, 0, tSize.Width + 2, tSize.Height);
 
             using (Brush backColorBrush = new SolidBrush(BackColor))
             {
