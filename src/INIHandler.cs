@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using MadMilkman.Ini;
 using static NEWRTL.Constants;
@@ -35,9 +34,9 @@ namespace NEWRTL
             }
             catch (Exception error)
             {
-                if (MessageBox.Show($"{error.ToString()}\n\nPlease send this error message to a developer, alongside ReTHAWedLaunch-Log.txt", "CATASTROPHIC SAVING ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand) == DialogResult.OK)
+                if (MessageBox.Show($"{error}\n\nPlease send this error message to a developer, alongside ReTHAWedLaunch-Log.txt", "CATASTROPHIC SAVING ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand) == DialogResult.OK)
                 {
-                    if (MessageBox.Show($"Would you like to do a full refresh of your settings?\n This could potentially resolve this error.", "reTHAWed Support", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show("Would you like to do a full refresh of your settings?\n This could potentially resolve this error.", "reTHAWed Support", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         System.Media.SystemSounds.Asterisk.Play();
                         generateINI();
